@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class CallAndroidUtil {
+	/// <summary>
+	/// 全局唯一 静态类
+	/// </summary>
+	private static CallAndroidUtil getInstance;
+
+	public static CallAndroidUtil GetInstance
+	{
+		get{
+			if(getInstance == null)
+			{
+				getInstance = new CallAndroidUtil();
+			}
+			return getInstance;
+		}
+		set{
+			getInstance = value;
+		}
+	}
+	/// <summary>
+	/// 调用外部方法
+	/// </summary>
+	/// <param name="str">方法名</param>
+	/// <param name="args">参数</param>
+	public void CallAndroid(string str, params object[] args)
+	{
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		{
+			using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+			{
+				jo.Call(str, args);
+			}
+		}
+	}
+}
