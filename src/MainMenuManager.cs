@@ -182,9 +182,9 @@ public class MainMenuManager : MonoBehaviour {
 			SoundManager.instance.playGenralButtonSound();
 		
 		if (scrollValue.GetComponent<Scrollbar> ().value >= 0 && scrollValue.GetComponent<Scrollbar> ().value < 1) {
-						if (scrollValue.GetComponent<Scrollbar> ().value <= 0.5f) {
+						if (scrollValue.GetComponent<Scrollbar> ().value < 0.5f) {
 								scrollValue.GetComponent<Scrollbar> ().value = 0.5f;
-						} else if (scrollValue.GetComponent<Scrollbar> ().value > 0.5f) {
+						} else if (scrollValue.GetComponent<Scrollbar> ().value >= 0.5f) {
 								scrollValue.GetComponent<Scrollbar> ().value = 1f;
 						}
 				}
