@@ -168,8 +168,9 @@ public static class Program
 		var ui = Make("GamePlayUI").AddComponent<GamePlayUI>();
 		ui.pauseBtn = Make("PauseButton");
 		ui.timer = Make("Timer");
+		var timerText = ui.timer.AddComponent<Text>();
 		var timer = ui.timer.AddComponent<Timer>();
-		timer.timerTxt = ui.timer.AddComponent<Text>();
+		timer.timerTxt = timerText;
 		timer.minutes = 1;
 		timer.seconds = 30;
 		ui.successPanel = Make("SuccessPanel");
