@@ -18,7 +18,7 @@ public class ArrowPointing : MonoBehaviour
         // Moves only during the first second after Start, then the arrow stays where it stopped.
         if (pt < 1)
         {
-            transform.Translate(-transform.up * Time.deltaTime);
+            transform.Translate(-Vector3.up * Time.deltaTime);
         }
             
         

@@ -10,9 +10,9 @@ public class GamePlaymanager : MonoBehaviour
     public GameObject camera;
     public GameObject minimapTarget;
     // Use this for initialization
-    void Start()
+    void Awake()
     {
-        // Set in Start, not Awake, so it is still null during other scripts' Awake.
+        // Set in Awake, so it is there for every other script's Start.
         _instance = this;
     }
 

@@ -77,7 +77,7 @@ public class NavMeshTrafficAI : MonoBehaviour {
 						if (other.gameObject.CompareTag ("Player") || other.gameObject.CompareTag ("playercar")
 								|| other.gameObject.CompareTag ("Enemy") || other.gameObject.CompareTag ("CompanionAI")|| other.gameObject.CompareTag ("Traffic")) {
 								gameObject.GetComponent<NavMeshAgent> ().enabled = true;
-								agent.SetDestination (waypoints [nextWayPointIndex].transform.position);
+								agent.SetDestination (waypoints [nextWayPointIndex % waypoints.Length].transform.position);
 								isStopedByCharacter=false;
 								SWSWheelRotation[] wheelSpinScripts=GetComponentsInChildren<SWSWheelRotation>();
 								foreach(SWSWheelRotation iSWSWheelRotation in wheelSpinScripts)

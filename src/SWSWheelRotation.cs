@@ -12,6 +12,6 @@ public class SWSWheelRotation : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		//Wheel rotation
-		gameObject.transform.Rotate(transform.rotation.x + Time.deltaTime * 500, 0, 0);
+		gameObject.transform.Rotate(Time.deltaTime * 500, 0, 0);
 	}
 }

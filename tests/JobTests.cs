@@ -181,6 +181,17 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
+	public void TheLevelIsSetUpWhenTheGameManagerStartsAfterTheLevelsManager()
+	{
+		// The engine promises no Start order between scripts: here the game manager's comes a frame later.
+		EngineHost.RegisterScene(1, () => { Program.BuildGameplay(); Get<GamePlaymanager>("GamePlaymanager").enabled = false; });
+		Play(2);
+		Get<GamePlaymanager>("GamePlaymanager").enabled = true;
+		Run("wait 0.1");
+		Near(Find("Spawn2").transform.position, Find("Character").transform.position);
+	}
+
+	[Fact]
 	public void ObjectiveTypesALetterEachTenthOfASecondUntilSkipped()
 	{
 		Play(1);
