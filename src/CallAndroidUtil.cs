@@ -4,19 +4,19 @@ public class CallAndroidUtil {
 	/// <summary>
 	/// 全局唯一 静态类
 	/// </summary>
-	private static CallAndroidUtil getInstance;
+	private static CallAndroidUtil instance;
 
 	public static CallAndroidUtil GetInstance
 	{
 		get{
-			if(getInstance == null)
+			if(instance == null)
 			{
-				getInstance = new CallAndroidUtil();
+				instance = new CallAndroidUtil();
 			}
-			return getInstance;
+			return instance;
 		}
 		set{
-			getInstance = value;
+			instance = value;
 		}
 	}
 	/// <summary>

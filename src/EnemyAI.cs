@@ -22,14 +22,14 @@ public class EnemyAI : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float target2j = Vector3.Distance(target[currentTarget].transform.position, gameObject.transform.position);
+        float distanceToTarget = Vector3.Distance(target[currentTarget].transform.position, gameObject.transform.position);
         // Within one unit of the current waypoint, move on to the next one, wrapping from 3 back
         // to 0.
-        if (target2j<1)
+        if (distanceToTarget<1)
         {
 
             
-                Debug.Log(target2j);
+                Debug.Log(distanceToTarget);
 
             if (currentTarget < 3)
             {

@@ -49,13 +49,13 @@ public class GamePlaymanager : MonoBehaviour
             // Advances levelno, and raises totallevels only when it is exceeded, so replays never
             // lower progress. For example, totallevels 7 and finishing level 3 gives levelno 4,
             // and totallevels stays 7.
-            int levelnoo = PlayerPrefs.GetInt("levelno");
-            levelnoo++;
-            PlayerPrefs.SetInt("levelno", levelnoo);
+            int levelno = PlayerPrefs.GetInt("levelno");
+            levelno++;
+            PlayerPrefs.SetInt("levelno", levelno);
             int totalLevels = PlayerPrefs.GetInt("totallevels");
-            if (totalLevels < levelnoo)
+            if (totalLevels < levelno)
             {
-                totalLevels = levelnoo;
+                totalLevels = levelno;
                 PlayerPrefs.SetInt("totallevels", totalLevels);
             }
             
