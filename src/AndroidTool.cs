@@ -81,9 +81,8 @@ public class AndroidTool : MonoBehaviour
     /// <param name="i">ゲームの中のID</param>
     private void Ad1Func(AndroidToolEnum i = AndroidToolEnum.None)
     {
-        int temp = (int)i;
         Debug.Log(string.Format("视频广告{0}", i));
-        jo.Call(gameVideo1, temp.ToString());
+        jo.Call(gameVideo1, ((int)i).ToString());
       
     }
     public void Ad2Func()
