@@ -10,12 +10,12 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts the program as the example does (scene 0 loaded) and drives it with its commands.
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
 	readonly TextWriter console = Console.Out;
 
-	public JobTests()
+	public GameTests()
 	{
 		Console.SetOut(output);
 		EngineHost.Reset();
